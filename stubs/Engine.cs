@@ -108,7 +108,8 @@ namespace UnityEngine
 
 		public static float Now => (float)time;
 
-		internal static IEnumerable<GameObject> Found() => scene.Where(o => o.active).ToList();
+		/// <summary>The active objects of the scene.</summary>
+		public static IEnumerable<GameObject> Found() => scene.Where(o => o.active).ToList();
 
 		internal static void Call(MonoBehaviour behaviour, string method)
 		{

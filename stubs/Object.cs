@@ -192,7 +192,7 @@ namespace UnityEngine
 	/// <summary>
 	/// position = parent position + localPosition; the rotation and scale of parents are ignored.
 	/// </summary>
-	public sealed class Transform : Component
+	public sealed class Transform : Component, IEnumerable
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 
@@ -229,6 +229,9 @@ namespace UnityEngine
 			get => rotation.eulerAngles;
 			set => rotation = Quaternion.Euler(value.x, value.y, value.z);
 		}
+
+		/// <summary>The children.</summary>
+		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
 		/// <summary>Finds a descendant by child names ("a/b"); null when missing.</summary>
 		public Transform Find(string path)
