@@ -233,7 +233,10 @@ public class Scene
 		return asset.transform;
 	}
 
-	/// <summary>Gives every empty sound and texture field its own blank object.</summary>
+	/// <summary>
+	/// Gives every empty sound and texture field its own blank object; an empty list field gets
+	/// an empty list, as the inspector saves one.
+	/// </summary>
 	static void FillBlanks(MonoBehaviour script)
 	{
 		foreach (FieldInfo field in script.GetType().GetFields())
@@ -249,6 +252,10 @@ public class Scene
 			else if (field.FieldType == typeof(Texture2D))
 			{
 				field.SetValue(script, new Texture2D());
+			}
+			else if (field.FieldType.IsArray)
+			{
+				field.SetValue(script, Array.CreateInstance(field.FieldType.GetElementType(), 0));
 			}
 		}
 	}
