@@ -115,10 +115,10 @@ public class Scene
 			}
 		}
 		Transform store = Make("Store", null, new Vector3(0, -10, 0)).transform;
-		Transform storeRoot = Make("ROOT", store, new Vector3(0, 1.2f, 0)).transform;
+		Transform storeRoot = Make("ROOT", store, new Vector3(2.5f, 1.2f, 0)).transform;
 		for (int slot = 1; slot <= 6; slot++)
 		{
-			Transform slotAnim = Make("slot" + slot + "Anim", storeRoot, new Vector3((3.5f - slot) * 0.9f, 0, 0)).transform;
+			Transform slotAnim = Make("slot" + slot + "Anim", storeRoot, new Vector3((3.5f - slot) * 0.8f, 0, 0)).transform;
 			typeof(Playercontrol).GetField("storeAnim" + slot).SetValue(player, slotAnim);
 			int tiers = slot == 1 ? 2 : slot == 6 ? 1 : 3;
 			for (int tier = 1; tier <= tiers; tier++)

@@ -63,6 +63,17 @@ public class Game
 		return status;
 	}
 
+	/// <summary>With the armed save's minigun, fights through to the end of the level.</summary>
+	public string ClearLevel()
+	{
+		Start(160);
+		Do("tap 40 280", "tap 40 280");
+		return RunFiringUntil(s => s.Contains("exit=1"));
+	}
+
+	/// <summary>The next start of the program, on the save this one left.</summary>
+	public Game Restart() => new Game(File.ReadAllText(PlayerPrefs.filePath).Replace('\n', ' ').Trim());
+
 	/// <summary>Lets frames pass until the condition holds, or fails after the given seconds.</summary>
 	public void Until(Func<bool> condition, float seconds = 20)
 	{
