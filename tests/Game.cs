@@ -71,8 +71,36 @@ public class Game
 		return RunFiringUntil(s => s.Contains("exit=1"));
 	}
 
+	/// <summary>With the armed save's minigun, fights to the house and taps its door: the door's point.</summary>
+	public Vector2 EnterHouse()
+	{
+		Start(160);
+		Do("tap 40 280", "tap 40 280");
+		Vector2 door = Target(RunFiringUntil(s => s.Contains("House") && Target(s, "House").x < 250), "House");
+		Assert.Contains("indoors=yes", Do("tap " + door.x + " " + door.y));
+		return door;
+	}
+
 	/// <summary>The next start of the program, on the save this one left.</summary>
 	public Game Restart() => new Game(File.ReadAllText(PlayerPrefs.filePath).Replace('\n', ' ').Trim());
+
+	/// <summary>The zombie nearest in front of the player (toward -x) and its distance.</summary>
+	public (ZombieScript zombie, float distance) Ahead()
+	{
+		float x = player.transform.position.x;
+		ZombieScript nearest = Zombies.Where(z => z.transform.position.x < x).OrderByDescending(z => z.transform.position.x).FirstOrDefault();
+		return (nearest, nearest == null ? float.MaxValue : x - nearest.transform.position.x);
+	}
+
+	/// <summary>Waits for a zombie in front within the distance, then taps fire once: the damage it took.</summary>
+	public int FireWithin(float distance)
+	{
+		Until(() => Ahead().distance < distance);
+		ZombieScript zombie = Ahead().zombie;
+		int health = zombie.health;
+		Do("tap 240 40");
+		return health - zombie.health;
+	}
 
 	/// <summary>Lets frames pass until the condition holds, or fails after the given seconds.</summary>
 	public void Until(Func<bool> condition, float seconds = 20)

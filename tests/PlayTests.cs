@@ -93,19 +93,17 @@ public class PlayTests
 	public void HouseDoorLetsThePlayerInToLootOnceAndAnyTouchLeaves()
 	{
 		Game game = new Game(Game.Armed);
-		game.Start(160);
-		game.Do("tap 40 280", "tap 40 280");
-		string near = game.RunFiringUntil(s => s.Contains("House") && Game.Target(s, "House").x < 250);
-		Vector2 door = Game.Target(near, "House");
+		Vector2 door = game.EnterHouse();
 		HouseScript house = GameObject.FindWithTag("House").GetComponent<HouseScript>();
-		int cash = game.player.cash, ammo = game.player.automaticAmmo;
-		Assert.Contains("indoors=yes", game.Do("tap " + door.x + " " + door.y));
+		int cash = game.player.cash;
+		Assert.Equal("cash", house.reward);
 		Assert.False(house.looted);
 		float spawn = game.player.spawnCooldown2;
 		game.Do("wait 1.5");
 		Assert.True(house.looted);
 		Assert.True(spawn - game.player.spawnCooldown2 > 1.5f * game.player.hidingBonus - 0.1f || game.player.spawnCooldown2 > spawn, "zombies come faster while hiding");
-		Assert.True(game.player.cash > cash || game.player.automaticAmmo > ammo || house.reward != "cash" && !house.reward.StartsWith("auto"));
+		Assert.Equal(cash + house.cashValue, game.player.cash);
+		Assert.Contains("IconCash", game.Do("wait 0"));
 		int paid = game.player.cash;
 		Assert.Contains("indoors=no", game.Do("tap 240 40"));
 		Assert.Contains("indoors=yes", game.Do("wait 1", "tap " + door.x + " " + door.y, "wait 2"));
