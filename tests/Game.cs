@@ -71,6 +71,14 @@ public class Game
 		return RunFiringUntil(s => s.Contains("exit=1"));
 	}
 
+	/// <summary>Clears the level and waits in front of the raised store: the status there.</summary>
+	public string ReachStore()
+	{
+		ClearLevel();
+		Until(() => player.exitSequence == 2);
+		return Do("wait 1");
+	}
+
 	/// <summary>With the armed save's minigun, fights to the house and taps its door: the door's point.</summary>
 	public Vector2 EnterHouse()
 	{

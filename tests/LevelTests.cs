@@ -36,9 +36,7 @@ public class LevelTests
 	public void StoreSellsTiersAndWeaponsRefusesWhatItCannotAndRunningOnStartsTheNextLevel()
 	{
 		Game game = new Game(Game.Armed);
-		game.ClearLevel();
-		game.Until(() => game.player.exitSequence == 2);
-		string store = game.Do("wait 1");
+		string store = game.ReachStore();
 		int cash = game.player.cash;
 		store = game.Do("tap " + Game.Target(store, "slot22").x + " 183");
 		Assert.Contains("cash=$" + (cash - 1000) + " ammo=30 health=100 weapon=shotgun/2 icon=shotgun owned=3", store);

@@ -123,9 +123,7 @@ public class RuleTests
 	public void StoreChargesItsPricesHealsTheHurtAndRefusesWhatCashCannotBuy()
 	{
 		Game game = new Game(Game.Armed.Replace("cash=2000", "cash=1300").Replace("health=100", "health=70"));
-		game.ClearLevel();
-		game.Until(() => game.player.exitSequence == 2);
-		string store = game.Do("wait 1");
+		string store = game.ReachStore();
 		int cash = game.player.cash;
 		store = game.Do("tap " + Game.Target(store, "slot6").x + " 183");
 		Assert.Contains("cash=$" + (cash - 750) + " ", store);
@@ -142,8 +140,7 @@ public class RuleTests
 	public void TheSaveMadeAtTheStoreResumesInTheNextProgramStart()
 	{
 		Game game = new Game(Game.Armed);
-		game.ClearLevel();
-		game.Until(() => game.player.exitSequence == 2);
+		game.ReachStore();
 		Playercontrol saved = game.player;
 		string[] kept = { "level", "cash", "health", "maxHealth", "zombiesKilled", "weaponsOwned", "pistolTier", "shotgunTier", "automaticTier", "explosiveTier", "sustainedTier", "pistolAmmo", "shotgunAmmo", "automaticAmmo", "explosiveAmmo", "sustainedAmmo" };
 		object[] values = kept.Select(k => typeof(Playercontrol).GetField(k).GetValue(saved)).ToArray();
