@@ -124,8 +124,6 @@ namespace UnityEngine
 			state.enabled = true;
 		}
 
-		public void CrossFade(string name) => Play(name);
-
 		public void CrossFade(string name, float fadeLength) => Play(name);
 
 		internal void Advance(float deltaTime)
@@ -188,9 +186,9 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public const float PixelsPerUnit = 48;
+		const float PixelsPerUnit = 48;
 
-		public static readonly Vector2 ScreenCentre = new Vector2(240, 160);
+		static readonly Vector2 ScreenCentre = new Vector2(240, 160);
 
 		/// <summary>The camera tagged MainCamera.</summary>
 		public static Camera main => GameObject.FindWithTag("MainCamera")?.camera;
@@ -229,8 +227,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-
-		public float distance;
 	}
 
 	public static class Physics
@@ -265,7 +261,6 @@ namespace UnityEngine
 					{
 						distance = near;
 						hit.transform = candidate.transform;
-						hit.distance = near;
 					}
 				}
 			}

@@ -129,8 +129,6 @@ namespace UnityEngine
 			return component;
 		}
 
-		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
 		public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && Alive(c));
 
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
@@ -157,8 +155,6 @@ namespace UnityEngine
 		public AudioSource audio => gameObject.audio;
 
 		public Camera camera => gameObject.camera;
-
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
