@@ -1527,7 +1527,7 @@ public partial class GameController : MonoBehaviour
 			if (!((double)UnityEngine.Random.Range(0f, 1f) <= (double)undergroundZombies))
 			{
 				transform = (Transform)UnityEngine.Object.Instantiate(zombiePrefab, myTransform.position + new Vector3(4.5f * (float)num, (float)checked(0.015 * -1.0), 0.17f), Quaternion.identity);
-				float num2 = (float)checked(-1.0);
+				float num2 = 1f;
 				Vector3 localScale = transform.localScale;
 				localScale.x = num2;
 				transform.localScale = localScale;

@@ -1315,7 +1315,7 @@ public void spawnZombies2()
 		if(Random.Range(0.0f,1.0f)>undergroundZombies)
 		{
 			zombieInstance=(Transform)Instantiate(zombiePrefab, myTransform.position+new Vector3(4.5f*zombieDirection,0.015f*-1,0.17f), Quaternion.identity);	
-			int tempFlipScaleA=-1;
+			int tempFlipScaleA=1;
 			Vector3 tempFlipA=zombieInstance.localScale;
 			tempFlipA.x=tempFlipScaleA;
 			zombieInstance.localScale=tempFlipA;

@@ -104,6 +104,12 @@ public class PlayTests
 		Assert.True(spawn - game.player.spawnCooldown2 > 1.5f * game.player.hidingBonus - 0.1f || game.player.spawnCooldown2 > spawn, "zombies come faster while hiding");
 		Assert.Equal(cash + house.cashValue, game.player.cash);
 		Assert.Contains("IconCash", game.Do("wait 0"));
+		ZombieScript[] before = game.Zombies;
+		game.Until(() => game.Zombies.Except(before).Any(z => z.transform.position.x > game.player.transform.position.x + 4.4f));
+		Transform walker = game.Zombies.Except(before).First(z => z.transform.position.x > game.player.transform.position.x + 4.4f).transform;
+		float spawned = walker.position.x;
+		game.host.Frames(3);
+		Assert.True(walker.position.x < spawned, "a zombie walking in from behind heads for the house");
 		int paid = game.player.cash;
 		Assert.Contains("indoors=no", game.Do("tap 240 40"));
 		Assert.Contains("indoors=yes", game.Do("wait 1", "tap " + door.x + " " + door.y, "wait 2"));
